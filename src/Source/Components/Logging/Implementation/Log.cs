@@ -49,13 +49,13 @@ namespace Maps.Logging
         }
 
 
-        public static void Trace(string message, LogSeverity category)
+        public static void Trace(string message, LogSeverity severity)
         {
             if (message != null)
             {
                 string formattedMessage = message.Replace("{", String.Empty).Replace("}", String.Empty);
 
-                var debugMessage = string.Format(string.Format("{0:hh:mm:ss.fff} {1} - {2}", DateTime.Now, category.ToString(), formattedMessage));
+                var debugMessage = string.Format(string.Format("{0:hh:mm:ss.fff} {1} - {2}", DateTime.Now, severity.ToString(), formattedMessage));
                 System.Diagnostics.Trace.WriteLine(debugMessage);
                 Console.WriteLine(debugMessage);
             }
