@@ -55,7 +55,7 @@ namespace Maps.Logging
             {
                 string formattedMessage = message.Replace("{", String.Empty).Replace("}", String.Empty);
 
-                var debugMessage = string.Format(string.Format("{0:hh:mm:ss.fff} {1} - {2}", DateTime.Now, severity.ToString(), formattedMessage));
+                var debugMessage = string.Format("{0:hh:mm:ss.fff} {1} - {2}", DateTime.Now, severity.ToString(), formattedMessage);
                 System.Diagnostics.Trace.WriteLine(debugMessage);
                 Console.WriteLine(debugMessage);
             }
