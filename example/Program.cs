@@ -2,7 +2,7 @@ using System;
 using Maps.Logging;
 using Maps.Logging.Logger;
 
-// Does each job of Maps.Logging once; every line below is written by the library.
+// Uses each part of Maps.Logging once; every line below is written by the library.
 Log.Write("Started with {settings}", LogSeverity.Information, LogCategory.Startup);
 
 try
